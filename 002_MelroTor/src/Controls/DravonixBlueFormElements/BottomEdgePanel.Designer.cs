@@ -35,7 +35,7 @@ namespace MelroTor.Controls.DravonixBlueFormElements
             {
                 int dy = Cursor.Position.Y - _startMousePoint.Y;
 
-                if (_parentForm.Height <= 400 && dy > 0) return;
+                if (_parentForm.Height <= 400 && dy < 0) return;
 
                 _parentForm.Height = _startWindowSize.Height + dy;
             }
