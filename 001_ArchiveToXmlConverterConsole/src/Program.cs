@@ -90,9 +90,7 @@ namespace ArchiveToXmlConverterConsole
 			}
 
 			string filePath = Path.Combine(logFolderPath, DateTime.Now.ToString("dd-MM-yyyy") + "_log.txt");
-			// "hh" is the 12-hour clock with no AM/PM marker, so morning and evening entries carry
-			// the same time prefix.
-			File.AppendAllText(filePath, (DateTime.Now.ToString("[hh:mm:ss]") + " " + msg + Environment.NewLine));
+			File.AppendAllText(filePath, (DateTime.Now.ToString("[HH:mm:ss]") + " " + msg + Environment.NewLine));
 		}
 
 		private static string GetUsageDetails()

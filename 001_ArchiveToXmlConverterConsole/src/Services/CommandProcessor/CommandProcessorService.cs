@@ -10,6 +10,7 @@ using ArchiveViewer.Services.HistoryData;
 using DataGridLowMemoryUse;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -248,9 +249,9 @@ namespace ArchiveToXmlConverterConsole.Services.CommandProcessor
 		{
 			if (dateArg != null)
 			{
-				// Parsing uses the current culture, ru-RU, rather than the documented input
-				// format. Text that does not parse is silently ignored and the bound stays open.
-				if (DateTime.TryParse(dateArg.Value, out DateTime dateVal))
+				// Parsing takes only the documented input format. Text that does not parse is
+				// silently ignored and the bound stays open.
+				if (DateTime.TryParseExact(dateArg.Value, DateArg.ExpectedInputFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateVal))
 				{
 					return dateVal;
 				}
