@@ -94,6 +94,18 @@ namespace MelroTor.Tests
             }
         }
 
+        [Fact]
+        public void TitleBar_HeaderWidth_IsMeasuredInTheTitlesOwnFont()
+        {
+            using (var panel = new TopFormPanel { Text = "Пример MelroTor" })
+            {
+                var width = panel.HeaderWidth;
+                panel.Font = new Font(panel.Font.FontFamily, 30F);
+
+                Assert.Equal(width, panel.HeaderWidth);
+            }
+        }
+
         private class DraggedBottomEdge : BottomEdgePanel
         {
             public void Drag(int dy)

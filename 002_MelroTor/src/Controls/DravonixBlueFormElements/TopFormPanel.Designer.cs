@@ -46,7 +46,10 @@ namespace MelroTor.Controls.DravonixBlueFormElements
         {
             get
             {
-                return (int)CreateGraphics().MeasureString(TextLabel.Text, Font).Width;
+                using (var graphics = CreateGraphics())
+                {
+                    return (int)graphics.MeasureString(TextLabel.Text, TextLabel.Font).Width;
+                }
             }
         }
 
