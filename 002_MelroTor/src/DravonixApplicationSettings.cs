@@ -26,7 +26,7 @@ namespace MelroTor
             _settingsFilePath = settingsFilePath;
             try
             {
-                using (var reader = new FileStream(_settingsFilePath, FileMode.Open))
+                using (var reader = new FileStream(_settingsFilePath, FileMode.Open, FileAccess.Read))
                 {
                     var serializer = new DataContractSerializer(typeof(TSettings));
                     _internalInstance = (TSettings)serializer.ReadObject(reader);

@@ -54,8 +54,11 @@ namespace MelroTor
         {
             if (_scaleKoef == 0)
             {
-                var control = new Control();
-                _scaleKoef = control.CreateGraphics().DpiX / 96f;
+                using (var control = new Control())
+                using (var graphics = control.CreateGraphics())
+                {
+                    _scaleKoef = graphics.DpiX / 96f;
+                }
             }
 
             return (int)(_scaleKoef * baseSize);
@@ -70,19 +73,23 @@ namespace MelroTor
                     return _scaleKoef;
                 }
 
-                var control = new Control();
-                _scaleKoef = control.CreateGraphics().DpiX / 96f;
+                using (var control = new Control())
+                using (var graphics = control.CreateGraphics())
+                {
+                    _scaleKoef = graphics.DpiX / 96f;
+                }
                 return _scaleKoef;
             }
         }
 
         public static string ReadDravonixString(this BinaryReader reader)
         {
-            // The length is a UInt16 byte count. Above 1000, a placeholder is returned and the
-            // string bytes are left unread.
+            // The length is a UInt16 byte count. Above 1000, the string bytes are skipped and a
+            // placeholder is returned.
             var length = reader.ReadUInt16();
             if (length > 1000)
             {
+                reader.ReadBytes(length);
                 Trace.WriteLine("Битая орион строка");
                 return "Битая строка";
             }

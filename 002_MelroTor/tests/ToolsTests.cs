@@ -25,16 +25,17 @@ namespace MelroTor.Tests
         }
 
         [Fact]
-        public void DravonixString_LongerThan1000_GivesThePlaceholder_AndLeavesItsBytesUnread()
+        public void DravonixString_LongerThan1000_GivesThePlaceholder_AndTheNextStringReadsWhole()
         {
             var stream = new MemoryStream();
             var writer = new BinaryWriter(stream);
-            writer.Write((ushort)1001);
-            writer.Write(new byte[1001]);
+            writer.WriteDravonixString(new string('а', 1001));
+            writer.WriteDravonixString("Пуск");
             stream.Position = 0;
 
-            Assert.Equal("Битая строка", new BinaryReader(stream).ReadDravonixString());
-            Assert.Equal(2, stream.Position);
+            var reader = new BinaryReader(stream);
+            Assert.Equal("Битая строка", reader.ReadDravonixString());
+            Assert.Equal("Пуск", reader.ReadDravonixString());
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace MelroTor.Controls
     {
         private Image _inactiveImage;
         private Color _inActiveForeColor;
-        private readonly Pen _borderPen = new Pen(Color.White, 2);
+        private readonly Pen _borderPen;
         private const int BorderSize = 2;
         
         public Image ActiveImage { get; set; }
@@ -96,6 +96,15 @@ namespace MelroTor.Controls
             }
         }
         
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _borderPen.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnClick(System.EventArgs e)
         {
             base.OnClick(e);

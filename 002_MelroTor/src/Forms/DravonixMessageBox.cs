@@ -15,7 +15,10 @@ namespace MelroTor.Forms
         /// </summary>
         public new static DialogResult ShowDialog(string message, MessageBoxButtons type = MessageBoxButtons.OK, Control bearingControl = null)
         {
-            return GeneralShow(message, type, bearingControl).ShowDialog();
+            using (var box = GeneralShow(message, type, bearingControl))
+            {
+                return box.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -64,18 +67,18 @@ namespace MelroTor.Forms
         {
             InitializeComponent();
 
-            // AutoScaleMode is None, so sizes are scaled by hand. This must happen before Location
-            // is computed, or the centring uses unscaled sizes.
+            // AutoScaleMode is None, so sizes are scaled by hand. This, and MessageWrite, which may
+            // widen the form, must happen before Location is computed, or the centring uses old sizes.
             Height = DravonixTools.GetScaledSize(Height);
             Width = DravonixTools.GetScaledSize(Width);
             labelMessage.Top = DravonixTools.GetScaledSize(labelMessage.Top);
             labelMessage2.Top = DravonixTools.GetScaledSize(labelMessage2.Top);
 
+            MessageWrite(message);
+
             Location = new Point(
                 bearingRectangle.X + (bearingRectangle.Size.Width - this.Size.Width) / 2,
                 bearingRectangle.Y + (bearingRectangle.Size.Height - this.Size.Height) / 2);
-
-            MessageWrite(message);
 
             Trace.WriteLine("Сообщение в ответ на действия оператора: " + message + " " + DateTime.Now.ToLongTimeString());
             switch (type)
@@ -158,7 +161,7 @@ namespace MelroTor.Forms
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Brushes.White, 1f), 0, 0, Width - 1, Height - 1);
+            e.Graphics.DrawRectangle(Pens.White, 0, 0, Width - 1, Height - 1);
         }
 
         private void CancelDravonixButton_Click(object sender, EventArgs e)

@@ -40,7 +40,7 @@ namespace MelroTor.Controls.DravonixBlueFormElements
             if (_parentForm.Width <= 400 && dx > 0) return;
 
             _parentForm.Width = _startWindowSize.Width - dx;
-            _parentForm.Left = Cursor.Position.X;
+            _parentForm.Left = _parentForm.Parent?.PointToClient(Cursor.Position).X ?? Cursor.Position.X;
 
             if (_parentForm.MdiParent != null)
             {
@@ -89,7 +89,7 @@ namespace MelroTor.Controls.DravonixBlueFormElements
             if (_parentForm.Width >= 400 || dx < 0)
             {
                 _parentForm.Width = _startWindowSize.Width - dx;
-                _parentForm.Left = Cursor.Position.X;
+                _parentForm.Left = _parentForm.Parent?.PointToClient(Cursor.Position).X ?? Cursor.Position.X;
             }
 
             if (_parentForm.MdiParent != null)
