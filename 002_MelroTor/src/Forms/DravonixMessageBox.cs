@@ -147,14 +147,14 @@ namespace MelroTor.Forms
             // Button centres are spaced evenly at Width/(n+1). With width 400 and two buttons,
             // they are at 133 and 266.
             int spacing = Width / (buttons.Count + 1);
-            int top = spacing;
+            int centerX = spacing;
             foreach (var button in buttons)
             {
                 button.Visible = true;
                 // Top is scaled here, so call SetButtons once per instance.
                 button.Top = DravonixTools.GetScaledSize(button.Top);
-                button.Location = new Point(top - button.Width / 2, button.Top);
-                top += spacing;
+                button.Location = new Point(centerX - button.Width / 2, button.Top);
+                centerX += spacing;
 
             }
         }
