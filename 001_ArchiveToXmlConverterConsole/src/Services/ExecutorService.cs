@@ -12,13 +12,13 @@ namespace ArchiveToXmlConverterConsole.Services
 
 
 		private Action<string> _logAction;
-		public CommandLineParserService _cmdLineParser { get; private set; }
-		public CommandProcessorService _cmdProcessor { get; private set; }
+		public CommandLineParserService CmdLineParser { get; private set; }
+		public CommandProcessorService CmdProcessor { get; private set; }
 
 		public ExecutorService(CommandLineParserService cmdLineParser, CommandProcessorService cmdProcessor, Action<string> logAction = null)
 		{
-			_cmdLineParser = cmdLineParser;
-			_cmdProcessor = cmdProcessor;
+			CmdLineParser = cmdLineParser;
+			CmdProcessor = cmdProcessor;
 			_logAction = logAction;
 		}
 
@@ -29,8 +29,8 @@ namespace ArchiveToXmlConverterConsole.Services
 		public XmlExporter.XmlExportResult[] Execute(string[] args)
 		{
 			_logAction?.Invoke("Обработка параметров командной строки...");
-			var parsedArgs = _cmdLineParser.ParseCommandLine(args);
-			return _cmdProcessor.Process(parsedArgs);
+			var parsedArgs = CmdLineParser.ParseCommandLine(args);
+			return CmdProcessor.Process(parsedArgs);
 		}
 	}
 }
