@@ -18,19 +18,19 @@ namespace ArchiveToXmlConverterConsole.Services
 			var parsedArgs = new List<LineArgBase>();
 
 
-			LineArgBase currentValue = null;
+			LineArgBase currentArg = null;
 			for (int i = 0; i < args.Length; i++)
 			{
 				// ключ
 				if (i % 2 == 0)
 				{
-					currentValue = ArgFactory.CreateArg(args[i]);
-					parsedArgs.Add(currentValue);
+					currentArg = ArgFactory.CreateArg(args[i]);
+					parsedArgs.Add(currentArg);
 				}
 				// значение
 				else
 				{
-					currentValue.SetValue(args[i]);
+					currentArg.SetValue(args[i]);
 				}
 			}
 
